@@ -11,13 +11,14 @@ using System.Diagnostics;
 using AlnoZa.AppFx;
 using AlnoZa.AppFxApi;
 using AlnoZa.Controls;
+using AlnoZa.DialogForms;
 using AlnoZa.SubscriptionMgr2;
 using AlnoZa.Utils;
 using AlnoZa.Resources;
 using ProxyConfiguration = AlnoZa.Utils.NetUtils.ProxyConfiguration;
 using SMP = AlnoZa.SubscriptionMgr2.SubscriptionMgrDefs;
 
-namespace PremiumMembershipOffer
+namespace FreeImageConvertAndResize
 {
     public class Main : Form
     {
@@ -28,6 +29,7 @@ namespace PremiumMembershipOffer
         private static string m_sHardwareId;
         private string m_sAppDataPath;
         private SubscriptionMgr m_ssMgr = null;
+        private Splash m_Splash;
 
         private IContainer components;
         private PremiumSubscription premiumSubscription1;
@@ -162,6 +164,14 @@ namespace PremiumMembershipOffer
             }
 
             return m_ssMgr;
+        }
+
+        /// <summary>
+        /// Keeps the splash, which may be null, until the form is first shown.
+        /// </summary>
+        public void SetSplash(Splash splash)
+        {
+            m_Splash = splash;
         }
 
         #endregion Constructor and Destructor
@@ -430,6 +440,12 @@ namespace PremiumMembershipOffer
         private void Main_Shown(object sender, EventArgs e)
         {
             m_Logger.Debug(@"Form shown");
+
+            if (m_Splash != null)
+            {
+                m_Splash.Close();
+                m_Splash = null;
+            }
         }
 
         protected override void Dispose(bool disposing)

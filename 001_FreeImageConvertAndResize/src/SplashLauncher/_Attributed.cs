@@ -4,9 +4,9 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using DVDVideoSoft.AppFxApi;
-using DVDVideoSoft.DialogForms;
-using DVDVideoSoft.Utils;
+using AlnoZa.AppFxApi;
+using AlnoZa.DialogForms;
+using AlnoZa.Utils;
 using FreeImageConvertAndResize;
 
 namespace SplashLauncher {

@@ -3,9 +3,9 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using DVDVideoSoft.AppFxApi;
-using DVDVideoSoft.DialogForms;
-using DVDVideoSoft.Utils;
+using AlnoZa.AppFxApi;
+using AlnoZa.DialogForms;
+using AlnoZa.Utils;
 
 namespace FreeImageConvertAndResize.Startup
 {
