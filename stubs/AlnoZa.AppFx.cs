@@ -1,0 +1,74 @@
+// Stand-in for the maker's AlnoZa.AppFx library, which can't be had: registry value names, the
+// subscription file and activation server names, result texts and the activation request.
+using System;
+using AlnoZa.Utils;
+
+namespace AlnoZa.AppFx
+{
+    public static class Defs
+    {
+        /// <summary>
+        /// Registry value names of a program.
+        /// </summary>
+        public enum PN
+        {
+            CurrentCulture,
+            SystemProxyUserName,
+            ProxyUserName,
+            SystemProxyPassword,
+            ProxyPassword,
+            SystemProxyAddress,
+            ProxyAddress,
+            SystemProxyPort,
+            ProxyPort,
+            RecentlyActivated
+        }
+
+        /// <summary>
+        /// Registry value names shared by the programs.
+        /// </summary>
+        public enum CommonPN
+        {
+            UseProxy
+        }
+    }
+
+    public static class SubscriptionHelper
+    {
+        public const string NewSubscriptionFileName = "NewSubscription.dat";
+        public const string ActivationAddress = BrareniaUrls.CompanyWwwRoot + "/activation/";
+
+        public static string GetRegistrationResultString(int code)
+        {
+            if (code == 0)
+            {
+                return "Your Premium Membership has been activated.";
+            }
+
+            return String.Format("Activation failed (error code {0}).", code);
+        }
+    }
+
+    public class ActivationData
+    {
+        public string sActivationKey;
+        public string sHardwareId;
+        public string sUserEmail;
+        public string sProductId;
+        public string sProductVersion;
+        public string sUserName;
+        public string sComment;
+
+        public ActivationData(string activationKey, string hardwareId, string userEmail, string productId,
+            string productVersion, string userName, string comment)
+        {
+            sActivationKey = activationKey;
+            sHardwareId = hardwareId;
+            sUserEmail = userEmail;
+            sProductId = productId;
+            sProductVersion = productVersion;
+            sUserName = userName;
+            sComment = comment;
+        }
+    }
+}
