@@ -49,26 +49,21 @@ namespace AlnoZa.AppFx
         }
     }
 
+    /// <summary>
+    /// Keeps the fields that the activation reads: the key, the hardware id and the product id.
+    /// </summary>
     public class ActivationData
     {
         public string sActivationKey;
         public string sHardwareId;
-        public string sUserEmail;
         public string sProductId;
-        public string sProductVersion;
-        public string sUserName;
-        public string sComment;
 
         public ActivationData(string activationKey, string hardwareId, string userEmail, string productId,
             string productVersion, string userName, string comment)
         {
             sActivationKey = activationKey;
             sHardwareId = hardwareId;
-            sUserEmail = userEmail;
             sProductId = productId;
-            sProductVersion = productVersion;
-            sUserName = userName;
-            sComment = comment;
         }
     }
 }
