@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using AlnoZa.DialogForms;
 using AlnoZa.Utils;
@@ -29,6 +30,30 @@ namespace FreeImageConvertAndResize.Tests
                 Assert.True(main.Visible);
                 Assert.Contains(new Uri(BrareniaUrls.CompanyWwwRoot).Host,
                     main.ContextMenuStrip.Items["mnuItemGoto"].Text);
+            }
+        }
+
+        [Fact]
+        public void MainIsCreatedWhereThereIsNoEntryAssembly()
+        {
+            // A second app domain has no entry assembly, so no logger is obtained there.
+            AppDomainSetup setup = new AppDomainSetup();
+            setup.ApplicationBase = Path.GetDirectoryName(typeof(StartTests).Assembly.Location);
+            AppDomain domain = AppDomain.CreateDomain("NoEntryAssembly", null, setup);
+            try
+            {
+                domain.DoCallBack(CreateMain);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void CreateMain()
+        {
+            using (new Main())
+            {
             }
         }
     }

@@ -29,6 +29,7 @@ namespace FreeImageConvertAndResize
         private static string m_sHardwareId;
         private string m_sAppDataPath;
         private SubscriptionMgr m_ssMgr = null;
+        private readonly object m_ssMgrLock = new object();
         private Splash m_Splash;
 
         private IContainer components;
@@ -51,6 +52,7 @@ namespace FreeImageConvertAndResize
         /// <summary>
         /// Only when there is an entry assembly is the logger requested. If none is obtained, one
         /// line is appended to ApplicationManager.log. Errors from both attempts are swallowed.
+        /// Without a logger, nothing is logged.
         /// </summary>
         static Main()
         {
@@ -81,7 +83,7 @@ namespace FreeImageConvertAndResize
                 }
             }
 
-            m_Logger.Debug(@"Initializing static fields...");
+            m_Logger?.Debug(@"Initializing static fields...");
 
             // The hardware id is the serial number of the disk holding the system folder, kept as
             // a decimal string.
@@ -90,12 +92,12 @@ namespace FreeImageConvertAndResize
 
             m_sHardwareId = sDiskSerialNumber.ToString();
 
-            m_Logger.Debug(@"Done.");
+            m_Logger?.Debug(@"Done.");
         }
 
         public Main()
         {
-            m_Logger.Debug(@"Initializing main form...");
+            m_Logger?.Debug(@"Initializing main form...");
 
             m_bWorker = new BackgroundWorker();
             m_bWorker.WorkerReportsProgress = false;
@@ -148,7 +150,7 @@ namespace FreeImageConvertAndResize
 
             TranslateUI();
 
-            m_Logger.Debug(@"Main form initialized.");
+            m_Logger?.Debug(@"Main form initialized.");
         }
 
         /// <summary>
@@ -157,13 +159,17 @@ namespace FreeImageConvertAndResize
         /// </summary>
         protected SubscriptionMgr GetSSManager()
         {
-            if (m_ssMgr == null)
+            // The worker thread and the request code menu item may both ask for it at once.
+            lock (m_ssMgrLock)
             {
-                m_ssMgr = new SubscriptionMgr();
-                m_ssMgr.open();
-            }
+                if (m_ssMgr == null)
+                {
+                    m_ssMgr = new SubscriptionMgr();
+                    m_ssMgr.open();
+                }
 
-            return m_ssMgr;
+                return m_ssMgr;
+            }
         }
 
         /// <summary>
@@ -206,7 +212,7 @@ namespace FreeImageConvertAndResize
 
         private void btnActivate_Click(object sender, EventArgs e)
         {
-            m_Logger.Debug(@"Activate button clicked");
+            m_Logger?.Debug(@"Activate button clicked");
 
             // RunWorkerAsync throws InvalidOperationException while the worker is busy, so a
             // second click is dropped here.
@@ -239,7 +245,7 @@ namespace FreeImageConvertAndResize
                 return;
             }
 
-            m_Logger.Debug(@"Starting activation on server");
+            m_Logger?.Debug(@"Starting activation on server");
 
             ActivationData sActivationInfo = (ActivationData)e.Argument;
 
@@ -290,8 +296,11 @@ namespace FreeImageConvertAndResize
                                 : Defs.PN.ProxyPort.ToString()), null)
                         : "";
 
-                int nProxyPort = 80;
-                Int32.TryParse(sProxyPortStr, out nProxyPort);
+                int nProxyPort;
+                if (!Int32.TryParse(sProxyPortStr, out nProxyPort))
+                {
+                    nProxyPort = 80;
+                }
 
                 ActivationResult iActivationResult = GetSSManager()
                     .activateSubscriptionOnServer(
@@ -309,7 +318,7 @@ namespace FreeImageConvertAndResize
                 iActivationResult.ExtendedErrorCode = e1.CustomError;
                 e.Result = iActivationResult;
 
-                m_Logger.Debug(@"SubscriptionMgrException thrown in btnActivate_Click: SystemError= " +
+                m_Logger?.Debug(@"SubscriptionMgrException thrown in btnActivate_Click: SystemError= " +
                     e1.SystemError + @"; CustomError = " + e1.CustomError + @"; Exception message = " +
                     e1.ToString());
             }
@@ -322,7 +331,7 @@ namespace FreeImageConvertAndResize
                 iActivationResult.ExtendedErrorCode = 100001;
                 e.Result = iActivationResult;
 
-                m_Logger.Debug(@"Exception thrown in worker_DoWork : " + e2.ToString());
+                m_Logger?.Debug(@"Exception thrown in worker_DoWork : " + e2.ToString());
             }
         }
 
@@ -333,7 +342,7 @@ namespace FreeImageConvertAndResize
             string s;
             SMP.SActivationInfo wsActivationInfo;
 
-            m_Logger.Debug(@"worker req complete");
+            m_Logger?.Debug(@"worker req complete");
 
             // The result is not an ActivationResult when DoWork returned early on a bad argument.
             // The controls are re-enabled so the user can try again without any message.
@@ -439,7 +448,7 @@ namespace FreeImageConvertAndResize
 
         private void Main_Shown(object sender, EventArgs e)
         {
-            m_Logger.Debug(@"Form shown");
+            m_Logger?.Debug(@"Form shown");
 
             if (m_Splash != null)
             {
@@ -460,12 +469,12 @@ namespace FreeImageConvertAndResize
 
         private void Main_FormClosing(object sender, FormClosingEventArgs e)
         {
-            m_Logger.Debug("Form closing");
+            m_Logger?.Debug("Form closing");
         }
 
         private void Main_FormClosed(object sender, FormClosedEventArgs e)
         {
-            m_Logger.Debug(@"Form closed");
+            m_Logger?.Debug(@"Form closed");
         }
 
         private void InitializeComponent()
