@@ -4,6 +4,6 @@ namespace FreeImageConvertAndResize.Runtime
 {
     internal partial class DelegateProxyResolver
     {
-        internal static ProxyDelegate BfVLmpi1eA80HdHneEB;
+        internal static ProxyDelegate ConstructorProxy;
     }
 }

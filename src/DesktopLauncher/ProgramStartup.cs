@@ -32,7 +32,7 @@ namespace DesktopLauncher
                 // A failed splash is ignored; splash stays null and startup goes on without it.
                 splash = Splash.ShowSplash(programName,
                     new Bitmap(Assembly.GetAssembly(typeof(CommonData)).
-                    GetManifestResourceStream(ResourceContainer.ResourceNames.QniyQacRRB(6898))));
+                    GetManifestResourceStream(ResourceContainer.ResourceNames.GetString(6898))));
             }
             catch {}
 
@@ -87,7 +87,7 @@ namespace DesktopLauncher
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         internal static void InitializeDependencies()
         {
-            RuntimeServices.RuntimeInitializer.x9waWgSztT8vR();
+            RuntimeServices.RuntimeInitializer.Initialize();
         }
     }
 }

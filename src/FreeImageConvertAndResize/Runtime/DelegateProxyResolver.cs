@@ -34,7 +34,7 @@ namespace FreeImageConvertAndResize.Runtime
 		public DelegateProxyResolver()
 		{
 			InitializeRuntime();
-			BfVLmpi1eA80HdHneEB(this);
+			ConstructorProxy(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -79,7 +79,7 @@ namespace FreeImageConvertAndResize.Runtime
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InitializeRuntime()
 		{
-			HF9JcLEbpbqrfXSqgX.NPrkVp8FHlDOsdSjBa.ROPMkbyzvZDij();
+			RuntimeServices.RuntimeInitializer.Initialize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

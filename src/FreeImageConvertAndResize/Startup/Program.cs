@@ -28,7 +28,7 @@ namespace FreeImageConvertAndResize.Startup
 			{
 				// The splash is optional. Any failure here, such as a missing resource, leaves
 				// splash null and startup goes on without it.
-				splash = Splash.ShowSplash(s, new Bitmap((Stream)GetManifestResourceStream(GetTypeFromHandle(typeof(FreeImageConvertAndResize.Main).TypeHandle).Assembly, ConcatStrings(s, gYqdpVkMjEDihfYXxL.KNjJZXhAr47h5x4AdJ.S77o4JFgxU(6898)))));
+				splash = Splash.ShowSplash(s, new Bitmap((Stream)GetManifestResourceStream(GetTypeFromHandle(typeof(FreeImageConvertAndResize.Main).TypeHandle).Assembly, ConcatStrings(s, ResourceContainer.ResourceNames.GetString(6898)))));
 			}
 			catch
 			{
@@ -86,7 +86,7 @@ namespace FreeImageConvertAndResize.Startup
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InitializeRuntime()
 		{
-			HF9JcLEbpbqrfXSqgX.NPrkVp8FHlDOsdSjBa.ROPMkbyzvZDij();
+			RuntimeServices.RuntimeInitializer.Initialize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
