@@ -20,7 +20,7 @@ namespace FreeImageConvertAndResize.Tests
         {
             using (Main main = ShowMain())
             {
-                TextBox box = (TextBox)main.Controls.Find("txtActivationk", true)[0];
+                TextBox box = (TextBox)main.Controls.Find("txtActivationKey", true)[0];
                 Button activate = (Button)main.Controls.Find("btnActivate", true)[0];
                 KeyPressEventArgs typed = new KeyPressEventArgs('q');
 
@@ -41,7 +41,7 @@ namespace FreeImageConvertAndResize.Tests
         {
             using (Main main = ShowMain())
             {
-                TextBox box = (TextBox)main.Controls.Find("txtActivationk", true)[0];
+                TextBox box = (TextBox)main.Controls.Find("txtActivationKey", true)[0];
                 Button activate = (Button)main.Controls.Find("btnActivate", true)[0];
                 box.Text = " ABCD-EFGH ";
                 string caption = null;

@@ -33,9 +33,8 @@ namespace FreeImageConvertAndResize
         private Splash m_Splash;
 
         private IContainer components;
-        private PremiumSubscription premiumSubscription1;
         private Label lblActivationKey;
-        private TextBox txtActivationk;
+        private TextBox txtActivationKey;
         private Button btnActivate;
         private Label lblSeparator;
         private PremiumSubscription psSubscription;
@@ -87,10 +86,8 @@ namespace FreeImageConvertAndResize
 
             // The hardware id is the serial number of the disk holding the system folder, kept as
             // a decimal string.
-            ulong sDiskSerialNumber = SysUtils.GetDiskSerialNumber(Environment.GetFolderPath(
-                Environment.SpecialFolder.System));
-
-            m_sHardwareId = sDiskSerialNumber.ToString();
+            m_sHardwareId = SysUtils.GetDiskSerialNumber(Environment.GetFolderPath(
+                Environment.SpecialFolder.System)).ToString();
 
             m_Logger?.Debug(@"Done.");
         }
@@ -195,7 +192,7 @@ namespace FreeImageConvertAndResize
             mnuItemCopyToClipboard.Text = CommonData.ShowSubscriptionRequestCode;
         }
 
-        private void txtActivationk_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtActivationKey_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar > 'A')
             {
@@ -203,11 +200,11 @@ namespace FreeImageConvertAndResize
             }
         }
 
-        private void txtActivationk_TextChanged(object sender, EventArgs e)
+        private void txtActivationKey_TextChanged(object sender, EventArgs e)
         {
             // Activate stays enabled while any text is present. The key itself is trimmed when
             // sent.
-            btnActivate.Enabled = !String.IsNullOrEmpty(txtActivationk.Text);
+            btnActivate.Enabled = !String.IsNullOrEmpty(txtActivationKey.Text);
         }
 
         private void btnActivate_Click(object sender, EventArgs e)
@@ -222,9 +219,9 @@ namespace FreeImageConvertAndResize
             // Both controls stay disabled until worker_RunWorkerCompleted re-enables them on every
             // path.
             btnActivate.Enabled = false;
-            txtActivationk.Enabled = false;
+            txtActivationKey.Enabled = false;
 
-            string sActivationKey = txtActivationk.Text.Trim();
+            string sActivationKey = txtActivationKey.Text.Trim();
             string sProductId = @"<product-id>";
             string sProductVersion = @"<product-version>";
 
@@ -247,7 +244,7 @@ namespace FreeImageConvertAndResize
 
             m_Logger?.Debug(@"Starting activation on server");
 
-            ActivationData sActivationInfo = (ActivationData)e.Argument;
+            ActivationData iActivationData = (ActivationData)e.Argument;
 
             try
             {
@@ -304,8 +301,8 @@ namespace FreeImageConvertAndResize
 
                 ActivationResult iActivationResult = GetSSManager()
                     .activateSubscriptionOnServer(
-                        SubscriptionHelper.ActivationAddress, sActivationInfo.sActivationKey,
-                        @"", sActivationInfo.sHardwareId, sActivationInfo.sProductId,
+                        SubscriptionHelper.ActivationAddress, iActivationData.sActivationKey,
+                        @"", iActivationData.sHardwareId, iActivationData.sProductId,
                         @"", sNewSubscriptionFile, sProxyLocation, nProxyPort, sProxyUserName,
                         sProxyPassword);
 
@@ -339,7 +336,7 @@ namespace FreeImageConvertAndResize
         {
             ActivationResult iActivationResult;
             int code;
-            string s;
+            string sMessage;
             SMP.SActivationInfo wsActivationInfo;
 
             m_Logger?.Debug(@"worker req complete");
@@ -349,7 +346,7 @@ namespace FreeImageConvertAndResize
             if (!(e.Result is ActivationResult))
             {
                 btnActivate.Enabled = true;
-                txtActivationk.Enabled = true;
+                txtActivationKey.Enabled = true;
                 return;
             }
 
@@ -361,12 +358,12 @@ namespace FreeImageConvertAndResize
             code = iActivationResult.ErrorCode == 0
                 ? iActivationResult.ExtendedErrorCode
                 : iActivationResult.ErrorCode;
-            s = SubscriptionHelper.GetRegistrationResultString(code);
+            sMessage = SubscriptionHelper.GetRegistrationResultString(code);
 
             // If we didn't get any error then close the window.
             if (code == 0 && iActivationResult.WebServerActivationState == 1)
             {
-                MessageBox.Show(this, s, CommonData.RegistrationIsComplete, MessageBoxButtons.OK);
+                MessageBox.Show(this, sMessage, CommonData.RegistrationIsComplete, MessageBoxButtons.OK);
 
                 try
                 {
@@ -387,7 +384,7 @@ namespace FreeImageConvertAndResize
                 // must match the one built in worker_DoWork. Deletion failures are ignored.
                 if (wsActivationInfo == SMP.SActivationInfo.HidLimit)
                 {
-                    s = CommonData.RegLimitExceeded;
+                    sMessage = CommonData.RegLimitExceeded;
 
                     try
                     {
@@ -402,26 +399,26 @@ namespace FreeImageConvertAndResize
                 }
                 else
                 {
-                    s = CommonData.WrongActivationKey;
+                    sMessage = CommonData.WrongActivationKey;
                 }
 
-                MessageBox.Show(this, s, CommonData.PremiumMembership, MessageBoxButtons.OK);
+                MessageBox.Show(this, sMessage, CommonData.PremiumMembership, MessageBoxButtons.OK);
             }
             else
             {
-                MessageBox.Show(this, s, CommonData.PremiumMembership, MessageBoxButtons.OK);
+                MessageBox.Show(this, sMessage, CommonData.PremiumMembership, MessageBoxButtons.OK);
             }
 
             btnActivate.Enabled = true;
-            txtActivationk.Enabled = true;
+            txtActivationKey.Enabled = true;
         }
 
-        private void mnuItemStore_DropDownItemClicked(object sender, EventArgs e)
+        private void mnuItemStore_Click(object sender, EventArgs e)
         {
             NetUtils.OpenStoreUrl();
         }
 
-        private void mnuItemAbout_Click(object sender, EventArgs e)
+        private void mnuItemGoto_Click(object sender, EventArgs e)
         {
             Process.Start(LocaleUtils.FormatBrareniaStringWithCultureName(BrareniaUrls.CompanyRedirectUrlTemplate, false,
                 1));
@@ -482,7 +479,7 @@ namespace FreeImageConvertAndResize
             this.components = new Container();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Main));
             this.lblActivationKey = new Label();
-            this.txtActivationk = new TextBox();
+            this.txtActivationKey = new TextBox();
             this.btnActivate = new Button();
             this.lblSeparator = new Label();
             this.psSubscription = new PremiumSubscription();
@@ -506,14 +503,14 @@ namespace FreeImageConvertAndResize
             this.lblActivationKey.TabIndex = 33;
             this.lblActivationKey.Text = "Enter activation key:";
             // 
-            // txtActivationk
+            // txtActivationKey
             // 
-            this.txtActivationk.Location = new Point(19, 307);
-            this.txtActivationk.Name = "txtActivationk";
-            this.txtActivationk.Size = new Size(401, 20);
-            this.txtActivationk.TabIndex = 36;
-            this.txtActivationk.TextChanged += new EventHandler(this.txtActivationk_TextChanged);
-            this.txtActivationk.KeyPress += new KeyPressEventHandler(this.txtActivationk_KeyPress);
+            this.txtActivationKey.Location = new Point(19, 307);
+            this.txtActivationKey.Name = "txtActivationKey";
+            this.txtActivationKey.Size = new Size(401, 20);
+            this.txtActivationKey.TabIndex = 36;
+            this.txtActivationKey.TextChanged += new EventHandler(this.txtActivationKey_TextChanged);
+            this.txtActivationKey.KeyPress += new KeyPressEventHandler(this.txtActivationKey_KeyPress);
             // 
             // btnActivate
             // 
@@ -564,14 +561,14 @@ namespace FreeImageConvertAndResize
             this.mnuItemStore.Name = "mnuItemStore";
             this.mnuItemStore.Size = new Size(248, 22);
             this.mnuItemStore.Text = "Buy now";
-            this.mnuItemStore.Click += new EventHandler(this.mnuItemStore_DropDownItemClicked);
+            this.mnuItemStore.Click += new EventHandler(this.mnuItemStore_Click);
             // 
             // mnuItemGoto
             // 
             this.mnuItemGoto.Name = "mnuItemGoto";
             this.mnuItemGoto.Size = new Size(248, 22);
             this.mnuItemGoto.Text = "Go to website";
-            this.mnuItemGoto.Click += new EventHandler(this.mnuItemAbout_Click);
+            this.mnuItemGoto.Click += new EventHandler(this.mnuItemGoto_Click);
             // 
             // toolStripSeparator1
             // 
@@ -594,7 +591,7 @@ namespace FreeImageConvertAndResize
             this.Controls.Add(this.psSubscription);
             this.Controls.Add(this.lblSeparator);
             this.Controls.Add(this.btnActivate);
-            this.Controls.Add(this.txtActivationk);
+            this.Controls.Add(this.txtActivationKey);
             this.Controls.Add(this.lblActivationKey);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
