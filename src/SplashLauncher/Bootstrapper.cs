@@ -22,14 +22,14 @@ internal static class Bootstrapper
 			// so these run before the splash.
 			ApplyVisualStyles();
 			SetCompatibleTextRendering(false);
-			string text=(string)GetAssemblyNameText(GetAssemblyName(GetCurrentAssembly()));
+			string programName=(string)GetAssemblyNameText(GetAssemblyName(GetCurrentAssembly()));
 			Main main=null;
 			Splash splash=null;
 			try
 			{
 				// Splash failures are swallowed so startup continues without a splash; splash
 				// stays null then, which every later branch checks.
-				splash=Splash.ShowSplash(text, new Bitmap((Stream)GetManifestResource(GetTypeFromHandle(typeof(Main).TypeHandle).Assembly, BuildResourceName(text, ".", text, ".res.LowResSplashScreen.gif"))));
+				splash=Splash.ShowSplash(programName, new Bitmap((Stream)GetManifestResource(GetTypeFromHandle(typeof(Main).TypeHandle).Assembly, BuildResourceName(programName, ".", programName, ".res.LowResSplashScreen.gif"))));
 			}
 			catch
 			{
@@ -53,8 +53,8 @@ internal static class Bootstrapper
 				{
 					CloseForm(splash);
 				}
-				ErrorReportForm errorReportForm=new ErrorReportForm(Programs.GetHumanName(text), (string)GetExceptionMessage(ex));
-				errorReportForm.ProgramPageUrlSubstring=Programs.GetProgramPageUrlSubstring(text);
+				ErrorReportForm errorReportForm=new ErrorReportForm(Programs.GetHumanName(programName), (string)GetExceptionMessage(ex));
+				errorReportForm.ProgramPageUrlSubstring=Programs.GetProgramPageUrlSubstring(programName);
 				errorReportForm.ShowModal(null);
 			}
 			// main stays null after either failure, so only a fully built form reaches the message
@@ -79,9 +79,9 @@ internal static class Bootstrapper
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetCompatibleTextRendering(bool e)
+		internal static void SetCompatibleTextRendering(bool defaultValue)
 		{
-			Application.SetCompatibleTextRenderingDefault(e);
+			Application.SetCompatibleTextRenderingDefault(defaultValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -91,51 +91,51 @@ internal static class Bootstrapper
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetAssemblyName(object e)
+		internal static object GetAssemblyName(object assembly)
 		{
-			return ((Assembly)e).GetName();
+			return ((Assembly)assembly).GetName();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetAssemblyNameText(object e)
+		internal static object GetAssemblyNameText(object assemblyName)
 		{
-			return ((AssemblyName)e).Name;
+			return ((AssemblyName)assemblyName).Name;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Type GetTypeFromHandle(RuntimeTypeHandle e)
+		internal static Type GetTypeFromHandle(RuntimeTypeHandle handle)
 		{
-			return Type.GetTypeFromHandle(e);
+			return Type.GetTypeFromHandle(handle);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object BuildResourceName(object e, object f, object o, object r)
+		internal static object BuildResourceName(object first, object second, object third, object fourth)
 		{
-			return string.Concat((string)e, (string)f, (string)o, (string)r);
+			return string.Concat((string)first, (string)second, (string)third, (string)fourth);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetManifestResource(object e, object f)
+		internal static object GetManifestResource(object assembly, object resourceName)
 		{
-			return ((Assembly)e).GetManifestResourceStream((string)f);
+			return ((Assembly)assembly).GetManifestResourceStream((string)resourceName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void CloseForm(object e)
+		internal static void CloseForm(object form)
 		{
-			((Form)e).Close();
+			((Form)form).Close();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetExceptionMessage(object e)
+		internal static object GetExceptionMessage(object exception)
 		{
-			return ((Exception)e).Message;
+			return ((Exception)exception).Message;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void RunForm(object e)
+		internal static void RunForm(object form)
 		{
-			Application.Run((Form)e);
+			Application.Run((Form)form);
 		}
 
 }

@@ -26,7 +26,7 @@ namespace FreeImageConvertAndResize.Runtime
 				MethodInfo method = (MethodInfo)ResolveMethod(manifestModule, GetMetadataToken(fieldInfo) + 100663296);
 				// The target is null, so every public field is treated as static. The type itself
 				// must be the delegate type used for each field.
-				SetFieldValue(fieldInfo, null, (MulticastDelegate)CreateDelegate(type, method));
+				SetFieldValue(fieldInfo, null, CreateDelegate(type, method));
 			}
 		}
 

@@ -21,14 +21,14 @@ namespace FreeImageConvertAndResize.Startup
 			InitializeRuntime();
 			// The assembly short name is the key for the splash image resource, the error dialog's
 			// program name and the program page lookup.
-			string s = (string)GetAssemblyShortName(GetAssemblyName(GetExecutingAssembly()));
+			string programName = (string)GetAssemblyShortName(GetAssemblyName(GetExecutingAssembly()));
 			FreeImageConvertAndResize.Main main = null;
 			Splash splash = null;
 			try
 			{
 				// The splash is optional. Any failure here, such as a missing resource, leaves
 				// splash null and startup goes on without it.
-				splash = Splash.ShowSplash(s, new Bitmap((Stream)GetManifestResourceStream(GetTypeFromHandle(typeof(FreeImageConvertAndResize.Main).TypeHandle).Assembly, ConcatStrings(s, ResourceContainer.ResourceNames.GetString(6898)))));
+				splash = Splash.ShowSplash(programName, new Bitmap((Stream)GetManifestResourceStream(GetTypeFromHandle(typeof(FreeImageConvertAndResize.Main).TypeHandle).Assembly, ConcatStrings(programName, ResourceContainer.ResourceNames.GetString(6898)))));
 			}
 			catch
 			{
@@ -46,7 +46,7 @@ namespace FreeImageConvertAndResize.Startup
 				}
 				main = null;
 			}
-			catch (Exception ex3)
+			catch (Exception ex)
 			{
 				if (splash != null)
 				{
@@ -54,9 +54,9 @@ namespace FreeImageConvertAndResize.Startup
 				}
 				// Any other failure shows the error report dialog with the exception message. main
 				// stays null, so the application never runs.
-				new ErrorReportForm(Programs.GetHumanName(s), (string)GetExceptionMessage(ex3))
+				new ErrorReportForm(Programs.GetHumanName(programName), (string)GetExceptionMessage(ex))
 				{
-					ProgramPageUrlSubstring = Programs.GetProgramPageUrlSubstring(s)
+					ProgramPageUrlSubstring = Programs.GetProgramPageUrlSubstring(programName)
 				}.ShowModal(null);
 			}
 			if (main != null)
